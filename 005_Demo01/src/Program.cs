@@ -11,14 +11,14 @@ namespace Demo_01
     {
         static void Main(string[] args)
         {
-            WorkflowRuntime workfowRuntime = new WorkflowRuntime();
-            workfowRuntime.StartRuntime();
+            WorkflowRuntime workflowRuntime = new WorkflowRuntime();
+            workflowRuntime.StartRuntime();
 
-            WorkflowInstance workfowinstance =
-                workfowRuntime.CreateWorkflow(typeof(HelloWorldByCode));
+            WorkflowInstance workflowInstance =
+                workflowRuntime.CreateWorkflow(typeof(HelloWorldByCode));
             // Start only schedules the workflow; it runs on a runtime thread, so the greetings may
             // print before or after the wait message below.
-            workfowinstance.Start();           
+            workflowInstance.Start();           
 
             Console.WriteLine("Pls wait wait...");
             // Blocks until Enter so the process stays alive while the workflow runs; returning
