@@ -176,7 +176,7 @@ namespace Demo01
 
             {
 
-                return ((object)(base.GetValue(Workflow1.ProfileReachedSenderProperty)));
+                return base.GetValue(Workflow1.ProfileReachedSenderProperty);
 
             }
 
